@@ -7,15 +7,15 @@ public class test_animation_key : MonoBehaviour {
 	
 	}
 	
-	// Update is called once per frame
-	void Update () {
+	// FixedUpdate is called once per physics frame
+	void FixedUpdate () {
 	
 	}
 	
-	// Update is called once per physics frame
-	void FixedUpdate () 
+	// Update is called once per frame
+	void Update () 
 	{
-        // Key polling in FixedUpdate can miss a key release that falls between physics steps.
+        // Polled every frame, so no key release is missed between physics steps.
         if (Input.GetKeyUp(KeyCode.G))
         {
             gameObject.animation.Play("Take 001");

@@ -144,7 +144,7 @@ public class JobTests
         model.AddComponent<AudioSource>();
         Frame("FixedUpdate");
         Input.keyUp = KeyCode.G;
-        Frame("FixedUpdate");
+        Frame();
         Assert.Equal("Model plays Take 001\nModel plays its sound", log.ToString().Trim());
     }
 }
