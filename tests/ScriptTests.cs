@@ -5,11 +5,11 @@ using UnityEngine;
 using Xunit;
 
 // One class, so that no two tests of the scripts' statics run at once.
-public class JobTests
+public class ScriptTests
 {
     readonly StringWriter log = new StringWriter();
 
-    public JobTests()
+    public ScriptTests()
     {
         GameObject.scene.Clear();
         Game_Stats.Coins = 50;
